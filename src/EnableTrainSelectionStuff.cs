@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnableTrainSelectionStuff : MonoBehaviour {
+
+	public GameObject Trainstuff;
+	// Use this for initialization
+	void OnEnable () {
+		Trainstuff.SetActive (true);
+	}
+
+}
