@@ -90,6 +90,8 @@ public class TrainSelectionScript : MonoBehaviour {
                 unlockedTrain= PlayerPrefs.GetInt("unlockedTrain");
                 unlockLock_Check();
 
+                // The coins may have changed since Start, so the price is taken from the store's total.
+                totalEarned_Coins = MyStorePlugin.instance.getTotalCoins();
                 print(totalEarned_Coins - MyStorePlugin.instance.getPriceofVehicleInCoins(CurrentTrainNumber));
 
                 MyStorePlugin.instance.setTotalCoins(totalEarned_Coins - MyStorePlugin.instance.getPriceofVehicleInCoins(CurrentTrainNumber));

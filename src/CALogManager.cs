@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CALogManager
+{
+    public static readonly CALogManager Instance = new CALogManager();
+
+    public void Log(string message)
+    {
+        Debug.Log(message);
+    }
+}

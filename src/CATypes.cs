@@ -1,0 +1,18 @@
+public enum AdNetworkTypeInterstitialAndVideo
+{
+    EMPTY
+}
+
+public enum AdNetworkTypeRewardedVideo
+{
+    EMPTY
+}
+
+public enum NativeAds
+{
+    ADMOBNATIVEAD
+}
+
+public enum SceneTypes
+{
+}

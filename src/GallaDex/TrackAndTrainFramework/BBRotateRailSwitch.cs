@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace GallaDex.TrackAndTrainFramework
+{
+	public class BBRotateRailSwitch : MonoBehaviour
+	{
+		public enum SwitchState
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace GallaDex.TrackAndTrainFramework
+{
+	public class BBUIButtonMessageForUUI : MonoBehaviour
+	{
+	}
+}
