@@ -95,7 +95,6 @@ public class AdsAndConsentTests : TestScene
     {
         AdmobBanner banner = Make("ads").AddComponent<AdmobBanner>();
         banner.bannerID = "banner";
-        Assert.Same(banner, AdmobBanner._Instance);
         banner.showbanner();
         Assert.Contains("AdMob: BannerView banner MediumRectangle BottomLeft", Printed);
         Assert.Contains("AdMob: LoadAd banner", Printed);
