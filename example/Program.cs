@@ -10,7 +10,7 @@ using GallaDex.TrackAndTrainFramework;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
     static readonly List<GameObject> scene = new List<GameObject>();
 
@@ -29,15 +29,19 @@ static class Program
         return Make(name, active).AddComponent<T>();
     }
 
-    static void Main(string[] args)
+    /// <summary>
+    /// Builds the scene (what the scene file would hold) and sends Start, as a launch does.
+    /// </summary>
+    public static void Launch(ConsentScript.brand brand)
     {
+        scene.Clear();
         GameObject ads = Make("ads");
         ads.AddComponent<ConsoliAds>().appKey = "example-app-key";
         ads.AddComponent<AdmobBanner>().bannerID = "example-banner";
 
         ConsentScript consent = With<ConsentScript>("consent");
-        consent.selectedBrand = args.Length > 0 ? Enum.Parse<ConsentScript.brand>(args[0], true) : ConsentScript.brand.Gss;
-        consent.privacyPolicyLink = Enum.GetNames<ConsentScript.brand>().Select(brand => "https://example.com/privacy/" + brand).ToArray();
+        consent.selectedBrand = brand;
+        consent.privacyPolicyLink = Enum.GetNames<ConsentScript.brand>().Select(name => "https://example.com/privacy/" + name).ToArray();
         foreach (FieldInfo field in typeof(ConsentScript).GetFields().Where(f => f.FieldType == typeof(Sprite)))
             field.SetValue(consent, new Sprite { name = field.Name });
         consent.dialog = Make("dialog");
@@ -86,6 +90,11 @@ static class Program
         With<CommonStaticData>("data");
 
         ForEachActive("Start");
+    }
+
+    static void Main(string[] args)
+    {
+        Launch(args.Length > 0 ? Enum.Parse<ConsentScript.brand>(args[0], true) : ConsentScript.brand.Gss);
         PrintScreen();
 
         string line;
@@ -142,7 +151,7 @@ static class Program
             Console.WriteLine("returned: " + (result is IEnumerable list && !(result is string) ? string.Join(", ", list.Cast<object>()) : result));
     }
 
-    static GameObject Find(string name)
+    public static GameObject Find(string name)
     {
         return scene.FirstOrDefault(go => go.name == name) ?? throw new ArgumentException("no object " + name);
     }

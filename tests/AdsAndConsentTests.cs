@@ -5,7 +5,7 @@ public class AdsAndConsentTests : TestScene
 {
     private static string Init(bool consent)
     {
-        return "CAWrapper: init key ads " + SystemInfo.deviceUniqueIdentifier + " " + consent;
+        return "CAWrapper: init example-app-key ads " + SystemInfo.deviceUniqueIdentifier + " " + consent;
     }
 
     [Fact]
@@ -22,7 +22,7 @@ public class AdsAndConsentTests : TestScene
         Assert.True(ConsentScript.getuserconsent());
         Assert.Equal(1, Count(Init(true)));
         Assert.Equal(1, Count("IronSource: setConsent True"));
-        Assert.Equal(1, Count("IronSource: init key"));
+        Assert.Equal(1, Count("IronSource: init example-app-key"));
         Assert.Equal(1, Count("GameAnalytics: Initialize"));
     }
 
@@ -77,7 +77,7 @@ public class AdsAndConsentTests : TestScene
 
         consent.openPrivacyPolicy();
 
-        Assert.Contains("Application.OpenURL link/" + brand, Printed);
+        Assert.Contains("Application.OpenURL https://example.com/privacy/" + brand, Printed);
         Assert.False(ConsentScript.showConsent());
     }
 
@@ -111,8 +111,8 @@ public class AdsAndConsentTests : TestScene
     [Fact]
     public void TheRewardedVideoInitializesOnceAndShowsWhatWasLoadedPerScene()
     {
-        ConsoliAds ads = Make("ads").AddComponent<ConsoliAds>();
-        ads.appKey = "key";
+        Program.Launch(ConsentScript.brand.Gss);
+        ConsoliAds ads = Program.Find("ads").GetComponent<ConsoliAds>();
         ads.initialize(true);
         ads.initialize(true);
         Assert.Equal(1, Count(Init(true)));

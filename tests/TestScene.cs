@@ -4,14 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Gives each test its own persistent folder, fresh singletons and its own printed output, and
-/// joins the game's objects as the example's scene does.
+/// launches the example's scene, which joins the game's objects as the program does.
 /// </summary>
 public abstract class TestScene
 {
@@ -57,40 +56,13 @@ public abstract class TestScene
 
     protected static ConsentScript StartConsent(ConsentScript.brand brand = ConsentScript.brand.Gss)
     {
-        Make("ads").AddComponent<ConsoliAds>().appKey = "key";
-        ConsentScript consent = Make("consent").AddComponent<ConsentScript>();
-        consent.selectedBrand = brand;
-        consent.privacyPolicyLink = Enum.GetNames<ConsentScript.brand>().Select(b => "link/" + b).ToArray();
-        foreach (FieldInfo field in typeof(ConsentScript).GetFields().Where(f => f.FieldType == typeof(Sprite)))
-            field.SetValue(consent, new Sprite { name = field.Name });
-        consent.dialog = Make("dialog");
-        consent.NoDialog = Make("noDialog", false);
-        consent.bg = Make("bg").AddComponent<Image>();
-        consent.okButton = Make("okButton").AddComponent<Image>();
-        consent.privacyButton = Make("privacyButton").AddComponent<Image>();
-        consent.noButton = Make("noButton", false).AddComponent<Image>();
-        consent.gameObject.SendMessage("Start");
-        return consent;
+        Program.Launch(brand);
+        return Program.Find("consent").GetComponent<ConsentScript>();
     }
 
     protected static TrainSelectionScript StartSelection()
     {
-        Make("store").AddComponent<MyStorePlugin>()._vehiclePricesList = new[] { 0, 500, 1000, 1500 };
-        Menus_Script_Handler menus = Make("menus").AddComponent<Menus_Script_Handler>();
-        menus.lockImage = Make("lockImage");
-        menus.selectButton = Make("selectButton");
-        menus.unlockTrain_Button = Make("unlockTrainButton");
-        TrainSelectionScript selection = Make("selection").AddComponent<TrainSelectionScript>();
-        selection.mainCamera = Make("mainCamera");
-        selection.camerapositions = Enumerable.Range(0, 4).Select(i => Make("position" + i).transform).ToArray();
-        for (int i = 0; i < 4; i++)
-            selection.camerapositions[i].position = new Vector3(10 * i, 0, 0);
-        selection.leftbutton = Make("leftButton");
-        selection.rightbutton = Make("rightButton");
-        selection.totalCoins_Text = Make("totalCoins").AddComponent<Text>();
-        selection.coinsRequired = Make("coinsRequired").AddComponent<Text>();
-        selection.coinsRequired.transform.parent = Make("coinsPanel", false).transform;
-        selection.gameObject.SendMessage("Start");
-        return selection;
+        Program.Launch(ConsentScript.brand.Gss);
+        return Program.Find("selection").GetComponent<TrainSelectionScript>();
     }
 }

@@ -63,26 +63,16 @@ public class TrainTests : TestScene
     [Fact]
     public void ThePanelTurnsOnItsTrainStuffWhenEnabled()
     {
-        GameObject trainStuff = Make("trainStuff", false);
-        GameObject panel = Make("trainSelectionPanel", false);
-        panel.AddComponent<EnableTrainSelectionStuff>().Trainstuff = trainStuff;
-        panel.SetActive(true);
-        Assert.True(trainStuff.activeSelf);
+        Program.Launch(ConsentScript.brand.Gss);
+        Program.Find("trainSelectionPanel").SetActive(true);
+        Assert.True(Program.Find("trainStuff").activeSelf);
     }
 
     [Fact]
     public void TheBackgroundLoopAndTheTrainSoundsPlay()
     {
-        GameObject background = new GameObject("trainBackgroundSound");
-        background.AddComponent<AudioSource>().clip = new AudioClip { name = "loop" };
-        Resources.placed["trainBackgroundSound"] = background;
-        GameObject train = Make("train");
-        train.AddComponent<AudioSource>();
-        GallaDex.TrackAndTrainFramework.BBTrainSoundController sounds = train.AddComponent<GallaDex.TrackAndTrainFramework.BBTrainSoundController>();
-        sounds.hornClip = new AudioClip { name = "horn" };
-        sounds.stoppingClip = new AudioClip { name = "stopping" };
-        sounds.doorsClip = new AudioClip { name = "doors" };
-        train.SendMessage("Start");
+        Program.Launch(ConsentScript.brand.Gss);
+        GallaDex.TrackAndTrainFramework.BBTrainSoundController sounds = Program.Find("train").GetComponent<GallaDex.TrackAndTrainFramework.BBTrainSoundController>();
 
         sounds.setBackgroundSound(true);
         sounds.setBackgroundSound(false);
@@ -90,23 +80,17 @@ public class TrainTests : TestScene
         sounds.playStopping();
         sounds.playDoors();
 
-        Assert.Contains("AudioSource trainBackgroundSound(Clone): Play loop", Printed);
-        Assert.Contains("AudioSource trainBackgroundSound(Clone): Stop loop", Printed);
+        Assert.Contains("AudioSource trainBackgroundSound(Clone): Play trainBackground", Printed);
+        Assert.Contains("AudioSource trainBackgroundSound(Clone): Stop trainBackground", Printed);
         Assert.Contains("AudioSource train: PlayOneShot horn", Printed);
         Assert.Contains("AudioSource train: PlayOneShot stopping", Printed);
         Assert.Contains("AudioSource train: PlayOneShot doors", Printed);
     }
 
-    private CountUp Timer()
+    private static CountUp Timer()
     {
-        CountUp timer = Make("timer").AddComponent<CountUp>();
-        timer.LeaderBoardID = "board";
-        timer.RookieId = "rookie";
-        timer.EnthusiastId = "enthusiast";
-        timer.LoverId = "lover";
-        timer.AddictId = "addict";
-        timer.gameObject.SendMessage("Start");
-        return timer;
+        Program.Launch(ConsentScript.brand.Gss);
+        return Program.Find("timer").GetComponent<CountUp>();
     }
 
     private string Trophies()
@@ -127,7 +111,7 @@ public class TrainTests : TestScene
             timer.gameObject.SendMessage("Update");
 
         Assert.Equal(2f, timer.countUp);
-        Assert.Equal(1, Count("KTGameCenter: SubmitFloatScore 102 0 board"));
+        Assert.Equal(1, Count("KTGameCenter: SubmitFloatScore 102 0 playTime"));
         Assert.Equal(102f, PlayerPrefs.GetFloat("finalScore"));
         Assert.Equal("17 rookie False|5 enthusiast False|1 lover False|0 addict False", Trophies());
     }
