@@ -27,6 +27,11 @@ public class AdmobBanner : MonoBehaviour {
             // The first instance to wake becomes _Instance.
             admobBanner = this;
         }
+        else
+        {
+            Destroy(gameObject);
+            return;
+        }
 
         DontDestroyOnLoad(this);
 
@@ -42,6 +47,7 @@ public class AdmobBanner : MonoBehaviour {
 
     {
         AdRequest request = new AdRequest.Builder().Build();
+        hidebanner();
         bannerView = new BannerView(bannerID, AdSize.MediumRectangle, AdPosition.BottomLeft);
         bannerView.LoadAd(request);
     }
@@ -59,6 +65,7 @@ public class AdmobBanner : MonoBehaviour {
     {
         if (bannerView != null)
             bannerView.Destroy();
+        bannerView = null;
     }
 
 

@@ -18,6 +18,11 @@ public class ConsoliAds : MonoBehaviour
         {
             Instance = this;
         }
+        else
+        {
+            Destroy(gameObject);
+            return;
+        }
 
         DontDestroyOnLoad(this);
     }

@@ -15,10 +15,22 @@ namespace UnityEngine
     public class Object
     {
         public string name;
+        private bool destroyed;
 
         public static implicit operator bool(Object o)
         {
-            return !ReferenceEquals(o, null);
+            return !ReferenceEquals(o, null) && !o.destroyed;
+        }
+
+        /// <summary>
+        /// A destroyed object, and a destroyed GameObject's components, count as null from then on.
+        /// </summary>
+        public static void Destroy(Object obj)
+        {
+            obj.destroyed = true;
+            if (obj is GameObject go)
+                foreach (Component component in go.GetComponents<Component>())
+                    component.destroyed = true;
         }
 
         public static void DontDestroyOnLoad(Object target) { }

@@ -99,8 +99,10 @@ public class AdsAndConsentTests : TestScene
         Assert.Contains("AdMob: BannerView banner MediumRectangle BottomLeft", Printed);
         Assert.Contains("AdMob: LoadAd banner", Printed);
         Assert.Contains("AdMob: Show banner", Printed);
+        banner.showbanner();
+        Assert.Equal(1, Count("AdMob: Destroy banner"));
         banner.hidebanner();
-        Assert.Contains("AdMob: Destroy banner", Printed);
+        Assert.Equal(2, Count("AdMob: Destroy banner"));
 
         ClearPrinted();
         PlayerPrefs.SetInt("removeAds", 1);
