@@ -93,12 +93,11 @@ public class ConsentScript : MonoBehaviour
     }
 
     /// <summary>
-    /// 0 is Gss, 5 is Melrovik and 7 is IxvoRio. 2, 3 and 6 are Titan, Wpl and Vital. Every other
-    /// value falls back to the group 1 art.
+    /// Every brand without its own branch falls back to the group 1 art.
     /// </summary>
     void IntailizeDialog(int id)
     {
-        if (id == 0)
+        if (id == (int)brand.Gss)
         {
             bg.sprite = gssDialog;
             okButton.sprite = GssokButton;
@@ -115,7 +114,7 @@ public class ConsentScript : MonoBehaviour
 
 
         }
-        else if (id == 5)
+        else if (id == (int)brand.Melrovik)
         {
             bg.sprite = melrovikDialog;
             okButton.sprite = melrovikokButton;
@@ -126,7 +125,7 @@ public class ConsentScript : MonoBehaviour
             privacyButton.SetNativeSize();
 
         }
-        else if (id == 7)
+        else if (id == (int)brand.IxvoRio)
         {
             bg.sprite = theIxvoRioDialog;
             okButton.sprite = IxvoRiookButton;
@@ -137,7 +136,7 @@ public class ConsentScript : MonoBehaviour
             privacyButton.SetNativeSize();
 
         }
-        else if (id == 2 || id == 3 || id == 6)
+        else if (id == (int)brand.Titan || id == (int)brand.Wpl || id == (int)brand.Vital)
         {
             bg.sprite = group2Dialog;
             okButton.sprite = group2okButton;
