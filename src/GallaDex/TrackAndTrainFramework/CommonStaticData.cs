@@ -46,11 +46,10 @@ namespace GallaDex.TrackAndTrainFramework
 
 		public static void saveStringToFile(string fileName, string val)
 		{
-			string content = val;
 			StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/" + fileName);
 			// WriteLine adds a line break, so readOneLineFromFile returns the text with that break
 			// at the end.
-			sw.WriteLine(content);
+			sw.WriteLine(val);
 			sw.Close();
 		}
 
@@ -84,14 +83,12 @@ namespace GallaDex.TrackAndTrainFramework
 
 		public static bool _fileExists(string fileName)
 	    {
-			bool result = false;
-		    
 		    if(File.Exists(Application.persistentDataPath+ "/" + fileName))
 		    {
 			    return true;
 		    }
 		    
-		    return result;
+		    return false;
 	    }
 
 		public static string[] getAllDirFiles()
@@ -140,10 +137,10 @@ namespace GallaDex.TrackAndTrainFramework
 				btn.interactable = wantActive;
 			}
 			
-			BBUIButtonMessageForUUI btn1 = go.GetComponent<BBUIButtonMessageForUUI>();
-			if(btn1)
+			BBUIButtonMessageForUUI buttonMessage = go.GetComponent<BBUIButtonMessageForUUI>();
+			if(buttonMessage)
 			{
-				btn1.GetComponent<BBUIButtonMessageForUUI>().enabled = wantActive;
+				buttonMessage.enabled = wantActive;
 			}
 		}
 
